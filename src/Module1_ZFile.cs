@@ -47,9 +47,9 @@ namespace Analog1
                 // nothing is written into ReadData and only the error message is shown.
                 if (Operators.CompareString(lines[0], Module1_Setting.DatFirstName, false) == 0)
                 {
-                    // The last line read is skipped: with lineCount lines the loop covers lines 1
-                    // to lineCount-2, so both the header line 0 and the final line are excluded
-                    // from the data rows.
+                    // Every line after the header is parsed: with lineCount lines the loop covers
+                    // lines 1 to lineCount-1, so only the header line 0 is excluded from the data
+                    // rows.
                     int lastLine = checked(lineCount - 1);
                     index = 1;
                     while (index <= lastLine)
@@ -116,8 +116,7 @@ namespace Analog1
                 lineCount = checked(index - 1);
                 Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
-            // As in File_Open, line 0 and the last stored line are not parsed; only lines 1 to
-            // lineCount-2 are.
+            // As in File_Open, line 0 is not parsed; every line after it, 1 to lineCount-1, is.
             int lastLine = checked(lineCount - 1);
             index = 1;
             while (index <= lastLine)
