@@ -26,9 +26,10 @@ namespace Analog1
         public static void File_Open(string FileName)
         {
             string[] lines = new string[checked((int)unchecked(1000L + 1L))];
+            StreamReader streamReader = null;
             try
             {
-                StreamReader streamReader = new StreamReader(FileName);
+                streamReader = new StreamReader(FileName);
                 int index = 0;
                 do
                 {
@@ -81,6 +82,10 @@ namespace Analog1
             catch (Exception projectError)
             {
                 ProjectData.SetProjectError(projectError);
+                if (streamReader != null)
+                {
+                    streamReader.Close();
+                }
                 Module1_PrintSet.MsgboxCH(Module1_Setting.LangStr[1220], MsgBoxStyle.Critical);
                 ProjectData.ClearProjectError();
             }
@@ -96,7 +101,7 @@ namespace Analog1
             int index = 0;
             string path = Application.StartupPath + "\\DataLoad.dat";
             int lineCount;
-            StreamReader streamReader;
+            StreamReader streamReader = null;
             try
             {
                 streamReader = new StreamReader(path);
@@ -113,6 +118,10 @@ namespace Analog1
             catch (Exception projectError)
             {
                 Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(projectError);
+                if (streamReader != null)
+                {
+                    streamReader.Close();
+                }
                 lineCount = checked(index - 1);
                 Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
@@ -124,8 +133,6 @@ namespace Analog1
                 int column = 0;
                 do
                 {
-                    // A reader opened successfully but left unclosed after a failed ReadLine is
-                    // never closed here.
                     Module1_DataPublic.ReadData[checked(4 + index), column] = checked((byte)Math.Round(Conversion.Val("&H" + Strings.Mid(Strings.Replace(Module1_ZFile.StrRead[index], " ", "", 1, -1, CompareMethod.Binary), checked((2 * column) + 1), 2))));
                     column = checked(column + 1);
                 }
