@@ -147,9 +147,8 @@ namespace Analog1
         /// all used once. Matching is exact and case-sensitive, and only a one-character string can
         /// match.
         /// </summary>
-        public static int MCodeWRITE(string SS)
+        public static int MCodeWRITE(string Str)
         {
-            string Str = SS;
             if (Operators.CompareString(Str, "0", false) == 0)
             {
                 return 11;
@@ -407,9 +406,9 @@ namespace Analog1
         /// This is the inverse of MCodeWRITE. For every code 11 to 72, MCodeREAD(MCodeWRITE(c))
         /// gives back c.
         /// </summary>
-        public static string MCodeREAD(byte SS)
+        public static string MCodeREAD(byte Code)
         {
-            switch (SS)
+            switch (Code)
             {
                 case 11:
                     return "0";
