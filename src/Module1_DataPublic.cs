@@ -12,7 +12,7 @@ namespace Analog1
 
         static Module1_DataPublic()
         {
-            Module1_DataPublic.ReadData = new byte[checked((int)unchecked(1003L + 1L)), checked((int)unchecked(11L + 1L))];
+            Module1_DataPublic.ReadData = new byte[1004, 12];
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Analog1
             int row = 5;
             while (row <= Module1_DataPublic.ReadData.GetUpperBound(0))
             {
-                string[] pairs = new string[checked((int)unchecked(11L + 1L))];
+                string[] pairs = new string[12];
                 int column = 0;
                 do
                 {

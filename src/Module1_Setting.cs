@@ -18,7 +18,7 @@ namespace Analog1
         static Module1_Setting()
         {
             Module1_Setting.DatFirstName = "Analog1";
-            Module1_Setting.LangStr = new string[checked((int)unchecked(1220L + 1L))];
+            Module1_Setting.LangStr = new string[1221];
             Module1_Setting.LangStr[1219] = "This file is not an Analog1 data file.";
             Module1_Setting.LangStr[1220] = "The file cannot be read.";
         }

@@ -19,13 +19,13 @@ namespace Analog1
         /// </summary>
         static Module1_ZFile()
         {
-            Module1_ZFile.StrWrite = new string[checked((int)unchecked(1000L + 1L))];
-            Module1_ZFile.StrRead = new string[checked((int)unchecked(1000L + 1L))];
+            Module1_ZFile.StrWrite = new string[1001];
+            Module1_ZFile.StrRead = new string[1001];
         }
 
         public static void File_Open(string FileName)
         {
-            string[] lines = new string[checked((int)unchecked(1000L + 1L))];
+            string[] lines = new string[1001];
             StreamReader streamReader = null;
             try
             {
