@@ -105,7 +105,6 @@ namespace Analog1
             try
             {
                 streamReader = new StreamReader(path);
-                index = 0;
                 do
                 {
                     Module1_ZFile.StrRead[index] = streamReader.ReadLine();
@@ -117,13 +116,13 @@ namespace Analog1
             }
             catch (Exception projectError)
             {
-                Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(projectError);
+                ProjectData.SetProjectError(projectError);
                 if (streamReader != null)
                 {
                     streamReader.Close();
                 }
                 lineCount = checked(index - 1);
-                Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+                ProjectData.ClearProjectError();
             }
             // As in File_Open, line 0 is not parsed; every line after it, 1 to lineCount-1, is.
             int lastLine = checked(lineCount - 1);
